@@ -1625,6 +1625,10 @@ namespace IxroLin
                     toolStripTxtZoom.Items.Add("1000");
                 }
             }
+            else
+            {
+                LoadPictureFromNetwork(FilePath);
+            }
         }
 
         //Ajout d'une image à l'historique, supprimme les articles répétés et limite l'historique à 10 articles
@@ -1800,7 +1804,7 @@ namespace IxroLin
             //On charge l'image téléchargée dans le picturebox en la traitant par le codec GDI+
             try
             {
-                CurrentPicture = Image.FromFile(Application.StartupPath + "\\download\\" + _NomFichier);
+                CurrentPicture = Image.FromFile(Path.Combine(Application.StartupPath, "download", _NomFichier));
                 picPic.Image = CurrentPicture;
                 IsThereAFileLoaded = true;
                 CurrentPictureFile = FichierTemp;
@@ -2126,7 +2130,7 @@ namespace IxroLin
             ToggleFullScreen();
         }
 
-        private void ToggleFullScreen()
+        public void ToggleFullScreen()
         {
             if (FullScreen == false)
             {
@@ -2558,7 +2562,7 @@ namespace IxroLin
                                 break;
 
                             default:
-                                switch (saveFileDialog1.FilterIndex)
+                                switch (saveFileDialog1.FilterIndex - 1)
                                 {
                                     case 1: saveFileDialog1.FileName = saveFileDialog1.FileName + ".bmp";
                                         CurrentPicture.Save(saveFileDialog1.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
@@ -2576,7 +2580,7 @@ namespace IxroLin
                                         CurrentPicture.Save(saveFileDialog1.FileName, System.Drawing.Imaging.ImageFormat.Exif);
                                         break;
 
-                                    case 5:
+                                    case 5: saveFileDialog1.FileName = saveFileDialog1.FileName + ".gif";
                                         if (GIFsavingmethod == 0)
                                         {
                                             ImageQuantization.OctreeQuantizer quantizer = new ImageQuantization.OctreeQuantizer(255, 8);
@@ -2589,7 +2593,6 @@ namespace IxroLin
                                         {
                                             CurrentPicture.Save(saveFileDialog1.FileName, System.Drawing.Imaging.ImageFormat.Gif);
                                         }
-                                        CurrentPicture.Save(saveFileDialog1.FileName, System.Drawing.Imaging.ImageFormat.Gif);
                                         break;
 
                                     case 6: saveFileDialog1.FileName = saveFileDialog1.FileName + ".jfif";
@@ -2646,7 +2649,7 @@ namespace IxroLin
         private void SetWallpaper(string FichierTemp, int WallpaperStyle)
         {
             //On sauve le chemin d'accès au fond d'écran
-            string TargetFile = Application.StartupPath + "\\wallpaper.bmp";
+            string TargetFile = Path.Combine(Application.StartupPath, "wallpaper.bmp");
 
             System.IO.FileInfo FileFond = new System.IO.FileInfo(TargetFile);
             if (FileFond.Exists)
@@ -2826,7 +2829,7 @@ namespace IxroLin
             int i = Filepath.Length - 1;
             for (; Filearray[i] != '.' && i > 0; i--) ;
             int j = Filepath.Length - 1;
-            for (; Filearray[j] != '\\' && j > 0; j--) ;
+            for (; Filearray[j] != Path.DirectorySeparatorChar && j > 0; j--) ;
 
             if (j < i)
             {
@@ -2942,7 +2945,7 @@ namespace IxroLin
         {
             try
             {
-                System.Diagnostics.Process.Start(Application.StartupPath + "\\helpfile.chm");
+                System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "helpfile.chm"));
             }
             catch
             {
