@@ -2408,6 +2408,11 @@ namespace IxroLin
         private void toolStripComboBoxPicURL_DropDownClosed(object sender, EventArgs e)
         {
             DropDownClosed = true;
+            //Sous Mono le texte de l'article choisi arrive avant la fermeture de la liste
+            if (toolStripComboBoxPicURL.SelectedItem != null && toolStripComboBoxPicURL.Text == toolStripComboBoxPicURL.SelectedItem.ToString())
+            {
+                toolStripComboBoxPicURL_TextChanged(sender, e);
+            }
         }
 
         private void toolStripComboBoxPicURL_TextChanged(object sender, EventArgs e)

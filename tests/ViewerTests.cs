@@ -60,6 +60,24 @@ namespace IxroLin.Tests
         }
 
         [Fact]
+        public void APickFromTheHistoryListOpensIt()
+        {
+            Gui.Run(() =>
+            {
+                string folder = Gui.Pictures("a.png", "b.png");
+                using (Viewer viewer = new Viewer(Path.Combine(folder, "a.png")))
+                {
+                    ToolStripComboBox box = (ToolStripComboBox)Gui.Field(viewer.Form, "toolStripComboBoxPicURL");
+                    Gui.Call(viewer.Form, "LoadPictureFile", Path.Combine(folder, "b.png"));
+                    // Mono's order for a pick: the item's text, then the list closes.
+                    box.SelectedIndex = 1;
+                    Gui.Click(viewer.Form, "toolStripComboBoxPicURL_DropDownClosed");
+                    Assert.Equal("a.png - IxroLin", viewer.Form.Text);
+                }
+            });
+        }
+
+        [Fact]
         public void NextAndPreviousWrapRoundTheFolder()
         {
             Gui.Run(() =>
