@@ -193,7 +193,7 @@ namespace IxroLin
             this.MinimizeBox = false;
             this.Name = "frmBatchConversion";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Batch Conversion";
             this.ResumeLayout(false);
             this.PerformLayout();

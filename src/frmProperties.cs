@@ -371,7 +371,7 @@ namespace IxroLin
             this.MinimizeBox = false;
             this.Name = "frmProperties";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Properties";
             this.Load += new System.EventHandler(this.frmProperties_Load);
             this.grpDisplay.ResumeLayout(false);

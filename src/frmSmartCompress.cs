@@ -129,7 +129,7 @@ namespace IxroLin
             this.MinimizeBox = false;
             this.Name = "frmSmartCompress";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "JPEG Smart Compress";
             this.Load += new System.EventHandler(this.frmSmartCompress_Load);
             ((System.ComponentModel.ISupportInitialize)(this.picPreview)).EndInit();
