@@ -10,6 +10,7 @@ using Xunit;
 namespace IxroLin.Tests
 {
     // The jobs that reach the desktop: the recycle bin and the wallpaper.
+    [Xunit.Collection("viewer")]
     public class DeviceTests
     {
         [Fact]

@@ -10,6 +10,7 @@ using Xunit;
 namespace IxroLin.Tests
 {
     // The dialogs that frmMain opens: Properties, JPEG Smart Compress, Batch Conversion.
+    [Xunit.Collection("viewer")]
     public class FormTests
     {
         static T Control<T>(Form form, string name)
@@ -83,16 +84,8 @@ namespace IxroLin.Tests
         {
             Gui.Run(() =>
             {
-                string folder = Gui.Pictures();
-                string photo = Path.Combine(folder, "photo.png");
-                using (Bitmap noisy = new Bitmap(200, 200))
-                {
-                    Random random = new Random(1);
-                    for (int x = 0; x < 200; x++)
-                        for (int y = 0; y < 200; y++)
-                            noisy.SetPixel(x, y, Color.FromArgb(random.Next(256), x, y));
-                    noisy.Save(photo, ImageFormat.Png);
-                }
+                string photo = Gui.Photo();
+                string folder = Path.GetDirectoryName(photo);
                 using (Viewer viewer = new Viewer(photo))
                 {
                     long low = 0, high = 0;

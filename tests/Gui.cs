@@ -14,8 +14,6 @@ using System.Windows.Forms;
 using System.Xml;
 using IxroLin;
 
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 namespace IxroLin.Tests
 {
     // Every test body runs on one STA thread, as the program's own UI does.
@@ -26,6 +24,7 @@ namespace IxroLin.Tests
         static readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
         static readonly HashSet<Form> seen = new HashSet<Form>();
         public static readonly List<string> Messages = new List<string>();
+        public static readonly List<string> Folders = new List<string>();
 
         static Gui()
         {
@@ -108,6 +107,7 @@ namespace IxroLin.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), "ixrolin-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
+            Folders.Add(folder);
             for (int i = 0; i < names.Length; i++)
             {
                 using (Bitmap picture = new Bitmap(30 + i * 10, 20 + i * 10))
@@ -119,6 +119,21 @@ namespace IxroLin.Tests
                 }
             }
             return folder;
+        }
+
+        // A noisy 200x200 picture, photo.png in a new folder, that JPEG cannot squeeze much.
+        public static string Photo()
+        {
+            string photo = Path.Combine(Pictures(), "photo.png");
+            using (Bitmap noisy = new Bitmap(200, 200))
+            {
+                Random random = new Random(1);
+                for (int x = 0; x < 200; x++)
+                    for (int y = 0; y < 200; y++)
+                        noisy.SetPixel(x, y, Color.FromArgb(random.Next(256), x, y));
+                noisy.Save(photo, ImageFormat.Png);
+            }
+            return photo;
         }
 
         public static object Field(object target, string name)
@@ -199,6 +214,29 @@ namespace IxroLin.Tests
         }
     }
 
+    // What the build makes beside the exe, made beside the test host for the run; all is removed after.
+    public sealed class Deployment : IDisposable
+    {
+        public Deployment()
+        {
+            Directory.CreateDirectory(Path.Combine(Viewer.Home, "download"));
+        }
+
+        public void Dispose()
+        {
+            foreach (string name in new[] { "configuration.xml", "wallpaper.bmp", "version.xml" })
+                File.Delete(Path.Combine(Viewer.Home, name));
+            Directory.Delete(Path.Combine(Viewer.Home, "download"), true);
+            foreach (string folder in Gui.Folders)
+                Directory.Delete(folder, true);
+        }
+    }
+
+    [Xunit.CollectionDefinition("viewer")]
+    public class ViewerCollection : Xunit.ICollectionFixture<Deployment>
+    {
+    }
+
     // The program as Program.Main starts it: configuration.xml beside the (test) host, then frmMain
     // with the argument.
     public sealed class Viewer : IDisposable
@@ -206,19 +244,6 @@ namespace IxroLin.Tests
         public static readonly string Home = Application.StartupPath;
         public static readonly string Config = Path.Combine(Home, "configuration.xml");
         public readonly frmMain Form;
-
-        // What the build puts beside the exe, put beside the test host for the run.
-        static Viewer()
-        {
-            Directory.CreateDirectory(Path.Combine(Home, "download"));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "helpfile.chm"), Path.Combine(Home, "helpfile.chm"), true);
-            AppDomain.CurrentDomain.ProcessExit += (s, e) =>
-            {
-                foreach (string name in new[] { "configuration.xml", "helpfile.chm", "wallpaper.bmp", "version.xml" })
-                    File.Delete(Path.Combine(Home, name));
-                Directory.Delete(Path.Combine(Home, "download"), true);
-            };
-        }
 
         public Viewer(string argument, params string[] settings)
         {

@@ -5,6 +5,7 @@ using Xunit;
 
 namespace IxroLin.Tests
 {
+    [Xunit.Collection("viewer")]
     public class KeyTests
     {
         static bool Press(Viewer viewer, Control target, Keys key)

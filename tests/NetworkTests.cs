@@ -5,6 +5,7 @@ using Xunit;
 
 namespace IxroLin.Tests
 {
+    [Xunit.Collection("viewer")]
     public class NetworkTests
     {
         [Fact]

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace IxroLin.Tests
 {
+    [Xunit.Collection("viewer")]
     public class SaveTests
     {
         [Fact]
@@ -85,16 +86,8 @@ namespace IxroLin.Tests
         {
             Gui.Run(() =>
             {
-                string folder = Gui.Pictures();
-                string photo = Path.Combine(folder, "photo.png");
-                using (Bitmap noisy = new Bitmap(200, 200))
-                {
-                    System.Random random = new System.Random(1);
-                    for (int x = 0; x < 200; x++)
-                        for (int y = 0; y < 200; y++)
-                            noisy.SetPixel(x, y, Color.FromArgb(random.Next(256), x, y));
-                    noisy.Save(photo, ImageFormat.Png);
-                }
+                string photo = Gui.Photo();
+                string folder = Path.GetDirectoryName(photo);
                 using (Viewer viewer = new Viewer(photo))
                 {
                     foreach (int compression in new[] { 0, 90 })

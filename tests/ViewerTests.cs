@@ -4,6 +4,7 @@ using Xunit;
 
 namespace IxroLin.Tests
 {
+    [Xunit.Collection("viewer")]
     public class ViewerTests
     {
         [Fact]
