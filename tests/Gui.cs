@@ -12,7 +12,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
-using IxroLin;
 
 namespace IxroLin.Tests
 {
