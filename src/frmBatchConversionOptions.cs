@@ -273,9 +273,10 @@ namespace IxroLin
             try
             {
                 configDoc.Load(Application.StartupPath + "\\configuration.xml");
-                // Only the section for the visible group is read, so a GIF run never parses the
-                // JPEG node, and the other way round.
-                if (grpJPEG.Visible == true)
+                // Only the section for the group that Load shows is read, so a GIF run never parses
+                // the JPEG node, and the other way round. The format decides it: during Load the
+                // form is not visible yet, so neither group reads visible.
+                if (fileformat == ".jpg" || fileformat == ".jfif")
                 {
                     nd = configDoc.SelectSingleNode("IxroLinConfig/Saving/JPGCompression");
                     // A missing node leaves nd null and throws here; the shared catch reports it
@@ -284,7 +285,7 @@ namespace IxroLin
                     numUpDownJPGc.Value = JPEGCompression;
                     trackBarJPGc.Value = JPEGCompression;
                 }
-                if (grpGif.Visible == true)
+                if (fileformat == ".gif")
                 {
                     nd = configDoc.SelectSingleNode("IxroLinConfig/Saving/GIFType");
                     GIFsavingmethod = int.Parse(nd.InnerText);

@@ -88,8 +88,21 @@ namespace IxroLin.Tests
             {
                 string photo = Gui.Photo();
                 string folder = Path.GetDirectoryName(photo);
-                using (Viewer viewer = new Viewer(photo))
+                using (Viewer viewer = new Viewer(photo, "Saving/JPGCompression=70", "Saving/GIFType=1"))
                 {
+                    // Ok with nothing touched keeps the saved choices that the dialog loaded.
+                    decimal loaded = 0;
+                    Gui.Answer(form =>
+                    {
+                        loaded = ((NumericUpDown)Gui.Field(form, "numUpDownJPGc")).Value;
+                        ((Button)Gui.Field(form, "btnOk")).PerformClick();
+                    }, form => ((Button)Gui.Field(form, "btnOk")).PerformClick());
+                    Gui.Click(viewer.Form, "imagejpgToolStripMenuItem_Click");
+                    Gui.Click(viewer.Form, "imagegifToolStripMenuItem_Click");
+                    Assert.Equal(70, loaded);
+                    Assert.Equal("70", Viewer.ReadConfig("Saving/JPGCompression"));
+                    Assert.Equal("1", Viewer.ReadConfig("Saving/GIFType"));
+
                     foreach (int compression in new[] { 0, 90 })
                     {
                         Gui.Answer(form =>
