@@ -1109,9 +1109,9 @@ namespace IxroLin
                         + "\nHowever, IxroLin was previously registered elsewhere.\nIf you moved the application to another directory, it is higly recommanded to overwrite the registered path.\nDo you want to overwrite the registered path ?", "Wrong data detected", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                     {
                         rkregisterApp.SetValue(null, "\"" + Application.StartupPath + "\\IxroLin.exe\" \"%1\"");
-                        rkregisterApp.Close();
                     }
                 }
+                rkregisterApp.Close();
 
             }
             catch
@@ -1507,8 +1507,12 @@ namespace IxroLin
                 //On ouvre le fihier si c'est un fichier image sinon on retourne et on signal que c'est pas une image
                 try
                 {
+                    Image PreviousPicture = CurrentPicture;
                     CurrentPicture = Image.FromFile(FilePath);
                     picPic.Image = CurrentPicture;
+                    //L'image précédente n'est plus affichée : on libère sa mémoire et son fichier
+                    if (PreviousPicture != null)
+                        PreviousPicture.Dispose();
                 }
                 catch
                 {
@@ -1553,6 +1557,7 @@ namespace IxroLin
                     }
 
                     FilesList = FilesToLoad.ToArray();
+                    CurrentPictureItemN = 0;
                 }
 
 
@@ -2092,7 +2097,7 @@ namespace IxroLin
         //Passe à l'image suivante de la liste, si c'est la dernière image on revient à la première
         public void LoadNextPic()
         {
-            if (FilesList != null)
+            if (FilesList != null && FilesList.Length > 0)
             {
                 if (CurrentPictureItemN == FilesList.Length - 1)
                 {
@@ -2110,7 +2115,7 @@ namespace IxroLin
         //Passe à l'image précédente de la liste, si c'est la première on charge la dernière
         public void LoadPreviousPic()
         {
-            if (FilesList != null)
+            if (FilesList != null && FilesList.Length > 0)
             {
                 if (CurrentPictureItemN == 0)
                 {

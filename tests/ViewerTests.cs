@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -94,8 +96,21 @@ namespace IxroLin.Tests
                     }
                     while (viewer.Label("toolStripStatusLblItemNumber") != "[1/3]")
                         Gui.Click(viewer.Form, "nextToolStripMenuItem_Click");
+                    Image shown = frmMain.CurrentPicture;
                     Gui.Click(viewer.Form, "previousToolStripMenuItem_Click");
                     Assert.Equal("[3/3]", viewer.Label("toolStripStatusLblItemNumber"));
+                    Assert.Throws<ArgumentException>(() => shown.Width);
+
+                    // A picture whose extension is not in the list: alone, then beside another one.
+                    string alone = Path.Combine(Gui.Pictures("scan"), "scan");
+                    Gui.Call(viewer.Form, "LoadPictureFile", alone);
+                    Gui.Click(viewer.Form, "nextToolStripMenuItem_Click");
+                    Gui.Click(viewer.Form, "previousToolStripMenuItem_Click");
+                    Assert.Equal("scan - IxroLin", viewer.Form.Text);
+                    string other = Gui.Pictures("d.png", "scan");
+                    Gui.Call(viewer.Form, "LoadPictureFile", Path.Combine(other, "scan"));
+                    Gui.Click(viewer.Form, "nextToolStripMenuItem_Click");
+                    Assert.Equal("d.png - IxroLin", viewer.Form.Text);
                 }
             });
         }
