@@ -1903,7 +1903,7 @@ namespace IxroLin
         //Met en zoom normal
         public void normalSizeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            CurrentPictureStyle = 0;
+            CurrentPictureStyle = PICSTYLE_NORMAL;
             toolStripTxtZoom.Text = "100";
             RefreshForm();
             RefreshPictureStyle();
@@ -1912,7 +1912,7 @@ namespace IxroLin
         //Met en smart fit
         public void stretchToWindowToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            CurrentPictureStyle = 1;
+            CurrentPictureStyle = PICSTYLE_SMARTFIT;
             RefreshPictureStyle();
             RefreshForm();
         }
@@ -2028,7 +2028,7 @@ namespace IxroLin
         //Met en ajuster à la fenêtre
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            CurrentPictureStyle = 2;
+            CurrentPictureStyle = PICSTYLE_FIT;
             RefreshPictureStyle();
             RefreshForm();
         }
@@ -2058,7 +2058,7 @@ namespace IxroLin
                         }
 
 
-                        CurrentPictureStyle = 0;
+                        CurrentPictureStyle = PICSTYLE_NORMAL;
                         RefreshPictureStyle();
                         RefreshForm();
                     }
@@ -2153,7 +2153,7 @@ namespace IxroLin
                 this.TopMost = true;
                 this.FormBorderStyle = FormBorderStyle.None;
                 this.WindowState = FormWindowState.Maximized;
-                CurrentPictureStyle = 1;
+                CurrentPictureStyle = PICSTYLE_SMARTFIT;
                 RefreshPictureStyle();
                 RefreshForm();
             }
@@ -2890,7 +2890,7 @@ namespace IxroLin
 
                 toolStripTxtZoom.Text = zoom.ToString();
 
-                CurrentPictureStyle = 0;
+                CurrentPictureStyle = PICSTYLE_NORMAL;
                 RefreshPictureStyle();
                 RefreshForm();
             }
@@ -2910,7 +2910,7 @@ namespace IxroLin
 
                 toolStripTxtZoom.Text = zoom.ToString();
 
-                CurrentPictureStyle = 0;
+                CurrentPictureStyle = PICSTYLE_NORMAL;
                 RefreshPictureStyle();
                 RefreshForm();
             }
