@@ -20,7 +20,7 @@ namespace IxroLin
         public static EncoderParameters GetCodecInfosAndParameters(int quality, Encoder encoder)
         {
             EncoderParameters parameters = new EncoderParameters(1);
-            parameters.Param[0] = new EncoderParameter(encoder, (long)quality);
+            parameters.Param[0] = new EncoderParameter(encoder, quality);
             return parameters;
         }
     }

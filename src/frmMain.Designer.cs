@@ -1369,13 +1369,13 @@ namespace IxroLin
                             hScroll.Visible = false;
                             btnScroll.Visible = false;
 
-                            picPic.Left = (int)(((float)panel1.Width - (float)picPic.Width) / 2);
-                            picPic.Top = (int)(((float)panel1.Height - (float)picPic.Height) / 2);
+                            picPic.Left = (panel1.Width - picPic.Width) / 2;
+                            picPic.Top = (panel1.Height - picPic.Height) / 2;
                         }
                         //Si la largeur est ok mais pas la hauteur
                         else if (picPic.Width <= panel1.Width && picPic.Height > panel1.Height)
                         {
-                            picPic.Left = (int)(((float)panel1.Width - (float)picPic.Width) / 2);
+                            picPic.Left = (panel1.Width - picPic.Width) / 2;
                             picPic.Top = 0;
 
                             vScroll.Visible = true;
@@ -1394,7 +1394,7 @@ namespace IxroLin
                         else if (picPic.Width > panel1.Width && picPic.Height <= panel1.Height)
                         {
                             picPic.Left = 0;
-                            picPic.Top = (int)(((float)panel1.Height - (float)picPic.Height) / 2);
+                            picPic.Top = (panel1.Height - picPic.Height) / 2;
 
                             hScroll.Visible = true;
                             btnScroll.Visible = true;
