@@ -46,6 +46,8 @@ namespace IxroLin
         private string[] FilesList = null;
         private bool DropDownClosed = false;
         private bool DropDownZoomClosed = false;
+        //La touche rentrée reçue du clavier par KeyDown d'une boîte : le KeyPress qui la suit n'a rien à refaire
+        private bool ReturnKeyDown = false;
         private AppMessageFilter echap_mf;
 
         #region Configuration
@@ -736,6 +738,7 @@ namespace IxroLin
             this.toolStripComboBoxPicURL.Size = new System.Drawing.Size(300, 25);
             this.toolStripComboBoxPicURL.ToolTipText = "Enter a picture path and press enter to load it";
             this.toolStripComboBoxPicURL.KeyDown += new System.Windows.Forms.KeyEventHandler(this.toolStripComboBoxPicURL_KeyDown);
+            this.toolStripComboBoxPicURL.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.toolStripComboBoxPicURL_KeyPress);
             this.toolStripComboBoxPicURL.DropDownClosed += new System.EventHandler(this.toolStripComboBoxPicURL_DropDownClosed);
             this.toolStripComboBoxPicURL.TextChanged += new System.EventHandler(this.toolStripComboBoxPicURL_TextChanged);
             this.toolStripComboBoxPicURL.Click += new System.EventHandler(this.toolStripComboBoxPicURL_Click);
@@ -2039,6 +2042,7 @@ namespace IxroLin
             switch (e.KeyCode)
             {
                 case Keys.Return:
+                    ReturnKeyDown = sender != null;
 
                     try
                     {
@@ -2079,6 +2083,12 @@ namespace IxroLin
             {
                 e.Handled = true;
             }
+            //Sous Mono, quand le texte commence un article de la liste, la touche rentrée n'arrive qu'à KeyPress
+            if (e.KeyChar == '\r' && !ReturnKeyDown)
+            {
+                toolStripTxtZoom_KeyDown(null, new KeyEventArgs(Keys.Return));
+            }
+            ReturnKeyDown = false;
         }
 
         //Appelée quand on tourne la molette de la souris
@@ -2406,8 +2416,19 @@ namespace IxroLin
         {
             if (e.KeyCode == Keys.Return)
             {
+                ReturnKeyDown = sender != null;
                 LoadPictureFile(toolStripComboBoxPicURL.Text);
             }
+        }
+
+        //Comme toolStripTxtZoom_KeyPress : la touche rentrée que KeyDown n'a pas reçue
+        private void toolStripComboBoxPicURL_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r' && !ReturnKeyDown)
+            {
+                toolStripComboBoxPicURL_KeyDown(null, new KeyEventArgs(Keys.Return));
+            }
+            ReturnKeyDown = false;
         }
 
         private void toolStripComboBoxPicURL_DropDownClosed(object sender, EventArgs e)
@@ -2432,6 +2453,11 @@ namespace IxroLin
         private void toolStripTxtZoom_DropDownClosed(object sender, EventArgs e)
         {
             DropDownZoomClosed = true;
+            //Comme pour le chemin de l'image, le texte de l'article choisi arrive avant la fermeture sous Mono
+            if (toolStripTxtZoom.SelectedItem != null && toolStripTxtZoom.Text == toolStripTxtZoom.SelectedItem.ToString())
+            {
+                toolStripTxtZoom_TextChanged(sender, e);
+            }
         }
 
         private void toolStripTxtZoom_TextChanged(object sender, EventArgs e)

@@ -165,6 +165,19 @@ namespace IxroLin.Tests
         {
             Call(target, handler, null, EventArgs.Empty);
         }
+
+        // Types into a box and presses Enter as Mono delivers it: each character as WM_CHAR, then
+        // Enter as WM_KEYDOWN and WM_CHAR, through the box's own WndProc and its autocompletion.
+        public static void TypeAndEnter(ToolStripComboBox box, string text)
+        {
+            box.Text = "";
+            foreach (char c in text + "\r")
+            {
+                if (c == '\r')
+                    Call(box.ComboBox, "WndProc", Message.Create(box.ComboBox.Handle, 0x0100, (IntPtr)(int)Keys.Return, IntPtr.Zero));
+                Call(box.ComboBox, "WndProc", Message.Create(box.ComboBox.Handle, 0x0102, (IntPtr)c, IntPtr.Zero));
+            }
+        }
     }
 
     // A web server on 127.0.0.1 for the tests: answer(target) gives the body, or null for a 404.

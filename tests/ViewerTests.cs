@@ -58,6 +58,14 @@ namespace IxroLin.Tests
                     Assert.Equal(Path.Combine(folder, "p5.png"), box.Items[0]);
                     Assert.Equal(Path.Combine(folder, "p10.png"), box.Items[1]);
                     Assert.Equal(Path.Combine(folder, "p1.png"), box.Items[9]);
+
+                    // Typed keys as Mono delivers them: a path of the history, whose Enter only
+                    // KeyPress sees, then a damaged file, whose Enter both KeyDown and KeyPress see.
+                    Gui.TypeAndEnter(box, Path.Combine(folder, "p1.png"));
+                    Assert.Equal("p1.png - IxroLin", viewer.Form.Text);
+                    File.WriteAllText(Path.Combine(folder, "bad.png"), "not a picture");
+                    Gui.TypeAndEnter(box, Path.Combine(folder, "bad.png"));
+                    Assert.Single(Gui.Messages, m => m.Contains("seems corrupted"));
                 }
             });
         }
@@ -132,6 +140,14 @@ namespace IxroLin.Tests
                     zoom.Text = "5";
                     viewer.Form.zoomOutToolStripMenuItem_Click(null, null);
                     Assert.Equal("0", zoom.Text);
+
+                    // Mono's order for a pick: the item's text, then the list closes.
+                    zoom.SelectedIndex = zoom.Items.IndexOf("200");
+                    Gui.Click(viewer.Form, "toolStripTxtZoom_DropDownClosed");
+                    Assert.Equal(60, viewer.Form.picPic.Width);
+                    // 30, completed to 300 from the list: Mono's suggestions take Enter's KeyDown.
+                    Gui.TypeAndEnter(zoom, "30");
+                    Assert.Equal(90, viewer.Form.picPic.Width);
                 }
             });
         }
